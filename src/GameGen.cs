@@ -42,7 +42,7 @@ public class GameGen : MonoBehaviour
     private List<SaveData> createdObjects;
     private List<GameObject> tempObjects;
     private List<string> backgroundImages;
-    private SaveDataContainer gameData;
+    private SaveDataContainer gameData = new SaveDataContainer();
     //Input
     private bool shouldPlace;
     private bool objectDrag;
@@ -352,8 +352,6 @@ public class GameGen : MonoBehaviour
         string path = string.Empty;
         // The typed text is used as the file name as it is, so an empty field saves as ".json".
         path = Application.persistentDataPath + "/Saves/" + inputField.text + ".json";
-        // gameData must already hold a container, from an earlier LoadGame, before this
-        // assignment.
         gameData.saveDataValues = createdObjects;
         DataManager.dInstance.SaveData(path,gameData);
     }

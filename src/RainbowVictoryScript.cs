@@ -34,8 +34,8 @@ public class RainbowVictoryScript : MonoBehaviour
         if (gameOver)
         {
             float time = Time.time - startTime;
-            victoryScreen.SetActive(true) ;
             infoText.GetComponent<GetPuzzleNameScript>().record = time;
+            victoryScreen.SetActive(true) ;
         }
 
     }

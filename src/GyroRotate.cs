@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// Tilts the board: each frame the device's gravity, read against the zero that SetZero last set,
+/// becomes Physics.gravity, so a full tilt along one axis gives 9.8 × gravityScale on it.
+/// </summary>
+public class GyroRotate : MonoBehaviour
+{
+    public float gravityScale = 1;
+    // Turns the calibrated zero onto flat and face up, which it is until SetZero is called.
+    private Quaternion zeroRotation = Quaternion.identity;
+
+    void Update()
+    {
+        Vector3 deviceGravity = zeroRotation * Input.gyro.gravity;
+        // Device x, y and z go to world x, z and y, as AccelInput maps them.
+        Physics.gravity = new Vector3(deviceGravity.x, deviceGravity.z, deviceGravity.y) * 9.8f * gravityScale;
+    }
+
+    /// <summary>
+    /// Makes the given gravity reading the new flat.
+    /// </summary>
+    public void SetZero(Vector3 gravity)
+    {
+        zeroRotation = Quaternion.FromToRotation(gravity, new Vector3(0, 0, -1));
+    }
+}
