@@ -81,7 +81,6 @@ public abstract class GameTest : IDisposable
         ui.AddComponent<OpenGames>();
         ui.AddComponent<UI_Activator>();
         ui.AddComponent<UICheck>();
-        ui.AddComponent<InfoPressed>().infoButton = Make("InfoButton", ui).AddComponent<Button>();
         for (int layout = 0; layout < 2; layout++)
         {
             var child = Make("Layout" + layout, ui);
@@ -94,6 +93,7 @@ public abstract class GameTest : IDisposable
             info.AddComponent<Text>();
             info.AddComponent<GetPuzzleNameScript>();
         }
+        ui.AddComponent<InfoPressed>().infoButton = Make("InfoButton", ui.transform.GetChild(0).GetChild(0).gameObject).AddComponent<Button>();
         return ui;
     }
 
