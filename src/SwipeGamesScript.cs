@@ -323,6 +323,7 @@ public class SwipeGamesScript : MonoBehaviour
             if (count == goal)
             {
                 currentPanel = panelCollection[count];
+                currentPanel.SetActive(true);
                 currentPanel.GetComponent<PanelScript>().moveCenter();
             }
             else if (count < goal)

@@ -115,6 +115,7 @@ public class SwipeScript : MonoBehaviour
             {
                 currentPanel = panelCollection[count];
                 // Each panel needs a PanelScript; if it is missing, this throws.
+                currentPanel.SetActive(true);
                 currentPanel.GetComponent<PanelScript>().moveCenter();
             }
             else if (count < goal)
