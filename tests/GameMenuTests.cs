@@ -239,3 +239,102 @@ public class CarouselTests : GameTest
         Assert.True(panels[2].activeSelf);
     }
 }
+
+public class PuzzleInfoTests : GameTest
+{
+    [Fact]
+    public void SheetFillsTitlesYearsAndInfoTexts()
+    {
+        CSVReader reader = null;
+        Text[] Texts(string kind) => Enumerable.Range(0, 2).Select(i => Make(kind + i).AddComponent<Text>()).ToArray();
+        Load("CreditsAndInfo", () =>
+        {
+            reader = Make("Sheet").AddComponent<CSVReader>();
+            reader.spreadsheet = new TextAsset("Blackout\t1890\tTilt the balls.\tThen rest.\r\nNiagara\t1895\tOver the falls.");
+            reader.titleCollection = Texts("Title");
+            reader.yearCollection = Texts("Year");
+            reader.infoCollection = Texts("Info");
+        });
+        Frames(1);
+        Assert.Equal("Niagara", reader.titleCollection[1].text);
+        Assert.Equal("1890", reader.yearCollection[0].text);
+        Assert.Equal("Tilt the balls.\n\nThen rest.", reader.infoCollection[0].text);
+        reader.OpenMoreInfo();
+        Assert.Equal("www.google.com", Application.openedURL);
+    }
+
+    [Fact]
+    public void InfoShowsTheCurrentPagesDateAndDescriptionAndSizesTheText()
+    {
+        GetInfo info = null;
+        Load("CompleteGameMenu", () =>
+        {
+            info = Make("Info").AddComponent<GetInfo>();
+            info.infoText = Make("Text");
+            info.infoText.AddComponent<Text>();
+            info.infoDate = Make("Date");
+            info.infoDate.AddComponent<Text>();
+            info.dates = new[] { new TextAsset("1889"), new TextAsset("1900") };
+            info.descriptions = new[] { new TextAsset("First."), new TextAsset(string.Join("\n", Enumerable.Repeat("line", 100))) };
+        });
+        Frames(1);
+        Assert.Equal("1889", info.infoDate.GetComponent<Text>().text);
+        Assert.Equal(1000, info.infoText.GetComponent<RectTransform>().sizeDelta.y);
+        OpenGames.mainMenuGoal = 1;
+        Frames(1);
+        Assert.Equal("1900", info.infoDate.GetComponent<Text>().text);
+        Assert.Equal(1400, info.infoText.GetComponent<RectTransform>().sizeDelta.y);
+        Assert.Equal(-700, info.infoText.transform.position.y);
+    }
+
+    [Fact]
+    public void MenuInfoBuildsTheBackUpDropdownAndInfos()
+    {
+        var menuInfo = new MenuInfo();
+        foreach (var pack in new[] { "Classics", "Meltdown" })
+        {
+            var packInfo = new PackInfo { name = pack };
+            for (int i = 0; i < 2; i++)
+                packInfo.gameInfos.Add(new GameInfo { name = pack + " " + i, date = new TextAsset("19" + i), description = new TextAsset("About " + pack + " " + i) });
+            menuInfo.packs.Add(packInfo);
+        }
+        GameObject list = null;
+        GetInfo_BackUp info = null;
+        Load("CompleteGameMenu", () =>
+        {
+            list = Make("List");
+            var buttons = Make("Buttons").AddComponent<CreatePanelButtons_BackUp>();
+            buttons.menu = menuInfo;
+            buttons.panelChild = list;
+            buttons.dropdownPrefab = buttons.dropdownPackTitlePrefab = Engine.Prefab(() =>
+            {
+                var entry = new GameObject("Entry");
+                entry.AddComponent<Text>();
+                entry.AddComponent<Button>();
+                return entry;
+            });
+            var menu = Make("Menu").AddComponent<SwipeScriptNEW>();
+            menu.gameObject.AddComponent<AudioSource>();
+            menu.maxPanelValue = 5;
+            info = Make("Info").AddComponent<GetInfo_BackUp>();
+            info.menu = menuInfo;
+            info.infoText = Make("Text");
+            info.infoText.AddComponent<Text>();
+            info.infoDate = Make("Date");
+            info.infoDate.AddComponent<Text>();
+        });
+        GameControl.control = new GameObject("GameControl").AddComponent<GameControl>();
+        GameControl.control.readCredits = true;
+        Frames(1);
+
+        var names = list.GetComponentsInChildren<Text>().Select(t => t.text).ToArray();
+        Assert.Equal(new[] { "Classics", "Classics 0", "Classics 1", "Meltdown", "Meltdown 0", "Meltdown 1" }, names);
+        Assert.False(list.transform.GetChild(0).GetComponent<Button>().interactable);
+
+        list.transform.GetChild(2).GetComponent<Button>().onClick.Invoke();
+        Assert.Equal(2, OpenGames.mainMenuGoal);
+        Frames(1);
+        Assert.Equal("About Classics 1", info.infoText.GetComponent<Text>().text);
+        Assert.Equal(1.88f * 16 + 320, info.infoText.GetComponent<RectTransform>().sizeDelta.y, 3);
+    }
+}
