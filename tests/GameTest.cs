@@ -46,7 +46,7 @@ public abstract class GameTest : IDisposable
     protected static GameObject Make(string name, GameObject parent = null, string tag = null, Vector3? at = null)
     {
         var g = new GameObject(name);
-        if (parent != null) g.transform.SetParent(parent.transform);
+        if (parent != null) g.transform.SetParent(parent.transform, false);
         if (tag != null) g.tag = tag;
         if (at.HasValue) g.transform.position = at.Value;
         return g;
