@@ -225,7 +225,7 @@ namespace UnityEngine
             collider = other;
             contacts = new[] { new ContactPoint { point = point } };
             Vector3 mine = self.attachedRigidbody?.velocity ?? Vector3.zero, theirs = other.attachedRigidbody?.velocity ?? Vector3.zero;
-            relativeVelocity = mine - theirs;
+            relativeVelocity = theirs - mine;
         }
         public Collider collider { get; }
         public GameObject gameObject => collider.gameObject;
