@@ -5,16 +5,11 @@ using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
 
     public struct Scene
     {
         public string name { get; internal set; }
-    }
-
-    public class AsyncOperation
-    {
-        public bool isDone => true;
     }
 
     public static class SceneManager
@@ -37,11 +32,7 @@ namespace UnityEngine.SceneManagement
             else Load(name);
         }
 
-        public static AsyncOperation LoadSceneAsync(string name)
-        {
-            LoadScene(name);
-            return new AsyncOperation();
-        }
+        public static void LoadSceneAsync(string name) => LoadScene(name);
 
         internal static void Load(string name)
         {

@@ -43,7 +43,7 @@ namespace UnityEngine.UI
 
     public class Graphic : UIBehaviour
     {
-        public Color color = Color.white;
+        public Color color = new Color(1, 1, 1);
         public Material material;
     }
 
