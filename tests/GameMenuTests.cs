@@ -64,24 +64,17 @@ public class GameMenuTests : GameTest
             dropdownList = Make("List");
             var buttons = Make("Buttons").AddComponent<CreatePanelButtons>();
             buttons.panelChild = dropdownList;
-            buttons.dropdownPrefab = Engine.Prefab(() =>
+            GameObject LabelPrefab(string name) => Engine.Prefab(() =>
             {
-                var entry = new GameObject("Entry");
+                var entry = new GameObject(name);
                 var label = new GameObject("Label");
                 label.transform.SetParent(entry.transform);
                 label.AddComponent<Text>();
                 label.AddComponent<Button>();
                 return entry;
             });
-            buttons.dropdownPackTitlePrefab = Engine.Prefab(() =>
-            {
-                var title = new GameObject("PackTitle");
-                var label = new GameObject("Label");
-                label.transform.SetParent(title.transform);
-                label.AddComponent<Text>();
-                label.AddComponent<Button>();
-                return title;
-            });
+            buttons.dropdownPrefab = LabelPrefab("Entry");
+            buttons.dropdownPackTitlePrefab = LabelPrefab("PackTitle");
         });
         Frames(1);
     }

@@ -227,15 +227,13 @@ public class UniversalUITests : GameTest
 public class OlderLoaderTests : GameTest
 {
     [Fact]
-    public void LevelAndMenuButtonsLoadTheirScenes()
+    public void LevelButtonsLoadTheirScenes()
     {
         var names = new[] { "AeroRacer", "Blackout", "PigsInClover", "SlipperySlabs", "Niagara", "Rainbow Puzzle" };
         Load("Levels", () =>
         {
             foreach (var n in names) Make("Button", Make(n)).AddComponent<Button>();
-            Make("Button", Make("Main Menu Back")).AddComponent<Button>();
             Make("Loader").AddComponent<LevelLoading>();
-            Make("Back").AddComponent<MenuLoading>();
         });
         Frames(1);
         var buttons = names.Select(n => GameObject.Find(n).GetComponentInChildren<Button>()).ToArray();

@@ -51,7 +51,6 @@ public class TiltTests : GameTest
         Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
         withGyro.GetComponent<Gyro>().Calibrate();
         Assert.Equal(Quaternion.identity, withGyro.transform.rotation);
-        SystemInfo.supportsGyroscope = false;
     }
 
     [Fact]
