@@ -33,7 +33,7 @@ public class RecordsTests : GameTest
 public class RecordsRulesTests : GameTest
 {
     [System.Serializable]
-    class NotRecords { public float bestBlackoutTime; }
+    class NotRecords { public float bestBlackoutTime = 1; }
 
     [Fact]
     public void ALaterGameControlReloadsTheFirstAndDestroysItself()
