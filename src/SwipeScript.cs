@@ -114,8 +114,8 @@ public class SwipeScript : MonoBehaviour
             if (count == goal)
             {
                 currentPanel = panelCollection[count];
-                // Each panel needs a PanelScript; if it is missing, this throws.
                 currentPanel.SetActive(true);
+                // Each panel needs a PanelScript; if it is missing, this throws.
                 currentPanel.GetComponent<PanelScript>().moveCenter();
             }
             else if (count < goal)
