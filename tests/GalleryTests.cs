@@ -8,12 +8,15 @@ public class GalleryTests : GameTest
     GameObject canvas, dropdown, dotsPortrait, dotsLandscape, loadingScreen;
     GameObject[] panels, dots, landscapeDots;
 
-    void Gallery(int panelCount = 8)
+    void Gallery(bool readCredits = true)
     {
-        SaveRecords(c => c.readCredits = true);
+        const int panelCount = 8;
+        SaveRecords(c => c.readCredits = readCredits);
         Load("CreditsAndInfo", () =>
         {
             Make("GameControl").AddComponent<GameControl>();
+            Make("SceneControl").AddComponent<OpenGames>();
+            Make("BlankScreen");
             canvas = Make("Canvas");
             panels = new GameObject[panelCount];
             for (int i = 0; i < panelCount; i++)
@@ -89,6 +92,21 @@ public class GalleryTests : GameTest
         Input.Press(KeyCode.RightArrow);
         Frames(1);
         Assert.Equal(7, OpenGames.goal);
+    }
+
+    [Fact]
+    public void TheGalleryReopensTheCreditsUntilTheyAreReadAndThenDropsTheBlankScreen()
+    {
+        Gallery(readCredits: false);
+        int loads = 0;
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) => loads++;
+        Frames(1);
+        Assert.Equal(1, loads);
+        Assert.True(GameObject.Find("BlankScreen"));
+
+        GameControl.control.readCredits = true;
+        Frames(1);
+        Assert.False(GameObject.Find("BlankScreen"));
     }
 
     [Fact]
