@@ -61,6 +61,15 @@ public abstract class GameTest : IDisposable
         return g;
     }
 
+    /// <summary>A small piece that gravity does not pull, of the given BallType where one is named.</summary>
+    protected static GameObject Piece(string name, Vector3 at, string type = null, string tag = "Ball")
+    {
+        var piece = Ball(name, at, tag, 0.2f);
+        piece.GetComponent<Rigidbody>().useGravity = false;
+        if (type != null) piece.AddComponent<BallType>().type = type;
+        return piece;
+    }
+
     protected static GameObject Trigger(string name, Vector3 at, Vector3 size)
     {
         var g = Make(name, null, null, at);

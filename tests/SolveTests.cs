@@ -4,14 +4,6 @@ using Xunit;
 
 public class SolveTests : GameTest
 {
-    static GameObject Piece(string name, Vector3 at, string type = null, string tag = "Ball")
-    {
-        var piece = Ball(name, at, tag, 0.2f);
-        piece.GetComponent<Rigidbody>().useGravity = false;
-        if (type != null) piece.AddComponent<BallType>().type = type;
-        return piece;
-    }
-
     static GameObject Goal(string name, Vector3 at, string type = null)
     {
         var goal = Trigger(name, at, new Vector3(1, 2, 1));

@@ -14,14 +14,6 @@ public class WinTests : GameTest
         return collider;
     }
 
-    static GameObject Piece(string name, Vector3 at, string type = null, string tag = "Ball")
-    {
-        var piece = Ball(name, at, tag, 0.2f);
-        piece.GetComponent<Rigidbody>().useGravity = false;
-        if (type != null) piece.AddComponent<BallType>().type = type;
-        return piece;
-    }
-
     [Fact]
     public void EveryGoalHoldingItsPieceWinsOnceWithTheTimeAsRecord()
     {
