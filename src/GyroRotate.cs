@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Tilts the board: each frame the device's gravity, read against the zero that SetZero last set,
-/// becomes Physics.gravity, so a full tilt along one axis gives 9.8 × gravityScale on it.
+/// Tilts the board: each frame the board keeps its downward pull of 9.8 × gravityScale, and the
+/// device's tilt, read against the zero that SetZero last set, adds its horizontal part, so a full
+/// tilt along one axis gives 9.8 × gravityScale on it and the pull's strength grows with the tilt.
 /// </summary>
 public class GyroRotate : MonoBehaviour
 {
@@ -13,8 +14,8 @@ public class GyroRotate : MonoBehaviour
     void Update()
     {
         Vector3 deviceGravity = zeroRotation * Input.gyro.gravity;
-        // Device x, y and z go to world x, z and y, as AccelInput maps them.
-        Physics.gravity = new Vector3(deviceGravity.x, deviceGravity.z, deviceGravity.y) * 9.8f * gravityScale;
+        // Device x and y go to world x and z, as AccelInput maps them.
+        Physics.gravity = new Vector3(deviceGravity.x, -1, deviceGravity.y) * 9.8f * gravityScale;
     }
 
     /// <summary>

@@ -92,14 +92,11 @@ public class PieceTests : GameTest
     }
 
     [Fact]
-    public void BallsStopOnAWeakTiltAndDriftEachByItsOwnShare()
+    public void BallsDriftEachByItsOwnShare()
     {
-        Rigidbody cootie = null;
         Rigidbody[] drifting = null;
         Load("Cootie", () =>
         {
-            cootie = Ball("Cootie", Vector3.zero).GetComponent<Rigidbody>();
-            cootie.gameObject.AddComponent<Cootie_StopSliding>();
             drifting = Enumerable.Range(0, 2).Select(i =>
             {
                 var body = Ball("Drift" + i, new Vector3(0, 0, 5 * i + 5)).GetComponent<Rigidbody>();
@@ -108,14 +105,8 @@ public class PieceTests : GameTest
                 return body;
             }).ToArray();
         });
-        Physics.gravity = new Vector3(100, -9.8f, 0);
-        Frames(2);
-        Assert.True(cootie.isKinematic);
         Physics.gravity = new Vector3(3000, -9.8f, 0);
-        Frames(2);
-        Assert.False(cootie.isKinematic);
-
-        Frames(1, 0.1f);
+        Frames(2, 0.1f);
         foreach (var body in drifting)
         {
             float share = body.GetComponent<DontMoveAsAUnitScript>().randomInfluence;

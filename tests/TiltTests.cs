@@ -7,32 +7,42 @@ public class TiltTests : GameTest
     [Fact]
     public void TiltingTheDeviceTiltsGravityAndRecalibratingMakesItFlat()
     {
-        GyroRotate board = null;
         GameObject message = null;
+        Rigidbody cootie = null;
         Load("Blackout", () =>
         {
-            board = Make("Board").AddComponent<GyroRotate>();
-            board.gravityScale = 100;
+            Make("Board").AddComponent<GyroRotate>().gravityScale = 200;
             var recalibrate = Make("Recalibrate").AddComponent<RecalibrateGyro>();
             message = Make("Message", recalibrate.gameObject);
+            cootie = Ball("Cootie", Vector3.zero).GetComponent<Rigidbody>();
+            cootie.gameObject.AddComponent<Cootie_StopSliding>();
         });
-        Frames(1);
-        AssertNear(new Vector3(0, -980, 0), Physics.gravity);
+        Frames(2);
+        AssertNear(new Vector3(0, -1960, 0), Physics.gravity);
+        Vector3 Tilt(double degrees) => new Vector3((float)System.Math.Sin(degrees * System.Math.PI / 180), 0, -(float)System.Math.Cos(degrees * System.Math.PI / 180));
+        Input.gyro.gravity = Tilt(5);
+        Frames(2);
+        Assert.True(cootie.isKinematic);
+        AssertNear(Vector3.zero, cootie.velocity);
+        Input.gyro.gravity = Tilt(80);
+        Frames(2);
+        Assert.False(cootie.isKinematic);
+        Assert.True(cootie.velocity.x > 0);
 
         Input.gyro.gravity = new Vector3(1, 0, 0);
         Frames(1);
-        AssertNear(new Vector3(980, 0, 0), Physics.gravity);
+        AssertNear(new Vector3(1960, -1960, 0), Physics.gravity);
         Input.gyro.gravity = new Vector3(0, -0.6f, -0.8f);
         Frames(1);
-        AssertNear(new Vector3(0, -784, -588), Physics.gravity);
+        AssertNear(new Vector3(0, -1960, -1176), Physics.gravity);
 
         Object.FindObjectOfType<RecalibrateGyro>().Recalibrate();
         Frames(1);
-        AssertNear(new Vector3(0, -980, 0), Physics.gravity);
+        AssertNear(new Vector3(0, -1960, 0), Physics.gravity);
         Assert.False(message.activeSelf);
         Input.gyro.gravity = new Vector3(0, 0, -1);
         Frames(1);
-        AssertNear(new Vector3(0, -784, 588), Physics.gravity);
+        AssertNear(new Vector3(0, -1960, 1176), Physics.gravity);
     }
 
     [Fact]
