@@ -36,8 +36,8 @@ public class DropdownButton : MonoBehaviour {
     {
         float step = speedMove * Time.deltaTime;
         float scaleStep = speedScale * Time.deltaTime;
-        // Once opening or closing starts the button stays non-interactable, since no shown line
-        // enables it again.
+        // While opening or closing the button is non-interactable; DropdownScript sets it again
+        // once the list has opened.
         if (isOpening || isClosing)
         {
             gameObject.GetComponent<Button>().interactable = false;

@@ -63,11 +63,12 @@ public class DropdownScript : MonoBehaviour {
             this.transform.localPosition = Vector3.MoveTowards(this.transform.localPosition, openPos, step);
 
             // Exact equality works because MoveTowards lands exactly on the target once within one
-            // step.
-            if (this.transform.localPosition.x == openPos.x)
+            // step. The list has opened once its buttons have too; then they are set tappable.
+            if (this.transform.localPosition.x == openPos.x && !System.Array.Exists(buttons, b => b.GetComponent<DropdownButton>().isOpening))
             {
                 opening = false;
                 readyForToggle = true;
+                this.ToggleInteractable();
             }
         }
 

@@ -53,7 +53,8 @@ public class GalleryTests : GameTest
             {
                 var button = Make("Button" + i, dropdown);
                 button.transform.localPosition = new Vector3(100, -60 * (i + 1), 0);
-                button.AddComponent<Button>();
+                int page = i;
+                button.AddComponent<Button>().onClick.AddListener(() => dropdownScript.SwitchPanel(page));
                 button.AddComponent<DropdownButton>();
             }
 
@@ -198,7 +199,16 @@ public class GalleryTests : GameTest
 
         script.ToggleDropdown();
         Frames(30);
-        script.SwitchPanel(3);
-        Assert.Equal(3, OpenGames.goal);
+        var entries = dropdown.GetComponentsInChildren<Button>().Skip(1).ToArray();
+        Assert.False(entries[0].interactable);
+        Assert.True(entries[1].interactable);
+        entries[1].onClick.Invoke();
+        Frames(1);
+        Assert.All(entries, e => Assert.False(e.interactable));
+        Frames(30);
+        Assert.Equal(1, OpenGames.goal);
+        Assert.Equal(0, panels[1].transform.localPosition.x);
+        Assert.False(script.active);
+        Assert.False(entries[1].gameObject.activeSelf);
     }
 }
