@@ -23,8 +23,8 @@ public class BowlingPuzzle_CreateBall : MonoBehaviour
             canAdd = true;
             foreach (GameObject b in balls)
             {
-                // Each slot must be filled; an empty slot is dereferenced here.
-                if (b.GetComponent<Blackout_bool>().hasFallen == false && b.gameObject.activeInHierarchy)
+                // An empty slot is passed over, as BlackoutVictoryScript leaves it to be filled.
+                if (b != null && b.GetComponent<Blackout_bool>().hasFallen == false && b.gameObject.activeInHierarchy)
                 {
                     canAdd = false;
                 }
@@ -37,6 +37,7 @@ public class BowlingPuzzle_CreateBall : MonoBehaviour
                 // to drop.
                 obj.GetComponent<Rigidbody>().isKinematic = false;
                 obj.SetActive(true);
+                BallManager.GetComponent<BallManager>().Add(obj);
             }
         }
     }

@@ -21,10 +21,10 @@ public class BowlingPuzzle_DisplayInstructions : MonoBehaviour
         
         display = true;
 
-        // Each slot must be filled; an empty slot is dereferenced here.
+        // An empty slot is passed over, as BlackoutVictoryScript leaves it to be filled.
         foreach (GameObject b in balls)
         {
-            if ( b.GetComponent<Blackout_bool>().hasFallen == false && b.gameObject.activeInHierarchy)
+            if ( b != null && b.GetComponent<Blackout_bool>().hasFallen == false && b.gameObject.activeInHierarchy)
             {
                 display = false;
             }

@@ -140,6 +140,7 @@ public class HoleTests : GameTest
         GameObject prefab = null, manager = null;
         Load("BowlingPuzzle", () =>
         {
+            Persistent();
             var holeAt = Make("BowlingHole", null, null, new Vector3(3, 0, 0));
             holeAt.AddComponent<SphereCollider>().radius = 0.5f;
             prefab = Engine.Prefab(() =>
@@ -156,30 +157,44 @@ public class HoleTests : GameTest
             manager = Make("BallManager");
             var first = Object.Instantiate(prefab);
             first.SetActive(true);
-            manager.AddComponent<BallManager>().Balls = new[] { first };
+            manager.AddComponent<BallManager>().Balls = new[] { first, null, null };
             manager.AddComponent<BowlingPuzzle_DisplayInstructions>().BallManager = manager;
+            var win = manager.AddComponent<BlackoutVictoryScript>();
+            win.BallManager = manager;
+            win.requiredSpheresInPlace = 3;
             var dropper = Make("Dropper").AddComponent<BowlingPuzzle_CreateBall>();
             dropper.BallManager = manager;
             dropper.prefab = prefab;
         });
         Frames(1);
+        float start = Time.time;
         Assert.Null(GUI.lastBox);
         var balls = manager.GetComponent<BallManager>().Balls;
         Input.Press(KeyCode.E);
         Frames(1);
         Assert.Single(GameObject.FindObjectsOfType<BowlingPuzzle_trapHoles>());
 
-        balls[0].transform.position = new Vector3(3.4f, 0, 0);
-        Frames(10);
-        Assert.Equal(-0.9f, balls[0].transform.position.y, 3);
-        balls[0].GetComponent<Blackout_bool>().hasFallen = true;
-        Frames(1);
-        Assert.Equal("Press 'E' to drop\na new ball.", GUI.lastBox);
-        Input.Press(KeyCode.E);
-        Frames(1);
-        var dropped = GameObject.FindObjectsOfType<BowlingPuzzle_trapHoles>().Last();
-        Assert.NotSame(balls[0], dropped.gameObject);
-        Assert.False(dropped.GetComponent<Rigidbody>().isKinematic);
+        for (int i = 0; i < 3; i++)
+        {
+            balls[i].transform.position = new Vector3(3.4f, 0, 0);
+            Frames(10);
+            Assert.Equal(-0.9f, balls[i].transform.position.y, 3);
+            Assert.False(VictoryShown());
+            balls[i].GetComponent<Blackout_bool>().hasFallen = true;
+            Frames(1);
+            if (i == 2) break;
+            Assert.Equal("Press 'E' to drop\na new ball.", GUI.lastBox);
+            Input.Press(KeyCode.E);
+            Frames(2);
+            Assert.Null(GUI.lastBox);
+            Assert.NotNull(balls[i + 1]);
+            Assert.False(balls[i + 1].GetComponent<Rigidbody>().isKinematic);
+            Input.Press(KeyCode.E);
+            Frames(1);
+            Assert.Equal(i + 2, GameObject.FindObjectsOfType<BowlingPuzzle_trapHoles>().Length);
+        }
+        Assert.True(VictoryShown());
+        Assert.Equal(Time.time - start, ResultsText().GetComponent<GetPuzzleNameScript>().record, 3);
     }
 
     [Fact]
