@@ -34,8 +34,8 @@ public class GetInfo_BackUp : MonoBehaviour {
            
             for (int j = 0; j < menu.packs[i].gameInfos.Count; j++)
             {
-                // Count starts at 1 and skips pack titles, so goal 0 never matches and the text is
-                // left unchanged.
+                // Pack titles count too, as in the dropdown list: title 0, its puzzles 1 to n, the
+                // next title n + 1. A title's goal matches no puzzle and leaves the text unchanged.
                 count += 1;
                 if (count == goal)
                 {
@@ -43,6 +43,7 @@ public class GetInfo_BackUp : MonoBehaviour {
                     infoText.GetComponent<Text>().text = menu.packs[i].gameInfos[j].description.text;
                 }
             }
+            count += 1;
         }
         // Height grows with text length: 1.88 per character plus 320, for example 100 characters
         // gives 508.

@@ -14,7 +14,7 @@ public class LevelLoading : MonoBehaviour {
         GameObject Niagara = GameObject.Find("Niagara");
         GameObject Rainbow = GameObject.Find ("Rainbow Puzzle");
         AeroRacerButton.GetComponentInChildren<Button>().onClick.AddListener(() => {
-            LoadLevel("AeroRacer");
+            LoadLevel("Aerorace");
 
         });
         BlackoutButton.GetComponentInChildren<Button>().onClick.AddListener(() => {
@@ -32,8 +32,8 @@ public class LevelLoading : MonoBehaviour {
 
         });
         Niagara.GetComponentInChildren<Button>().onClick.AddListener(() => {
-            // The button name and the scene name differ here and for Rainbow, so each scene name
-            // must match the build settings.
+            // The button name and the scene name differ here and for AeroRacer and Rainbow, so each
+            // scene name must match the build settings.
             LoadLevel("NiagaraPuzzle");
 
         });

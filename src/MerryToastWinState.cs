@@ -14,6 +14,8 @@ public class MerryToastWinState : MonoBehaviour
     }
     public void RunWinState()
     {
+        filledReds = 0;
+        filledYellows = 0;
         // Red takes the next red cup and Yellow the next yellow, in find order; each colour needs
         // as many cups as balls.
         for (int i = 0; i < balls.Length; i++)

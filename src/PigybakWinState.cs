@@ -10,13 +10,13 @@ public class PigybakWinState : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Counters start at 0 here and only grow in RunWinState.
-        redNumber = 0;
-        greenNumber = 0;
         balls = GameObject.FindGameObjectsWithTag("Ball");
     }
     public void RunWinState()
     {
+        // Counters restart at 0 on each run so every call fills goals from the first slot.
+        redNumber = 0;
+        greenNumber = 0;
         foreach(GameObject ball in balls)
         {
             // Rotation is cleared for every ball, even those of a type that gets no goal.

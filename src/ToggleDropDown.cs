@@ -5,12 +5,11 @@ public class ToggleDropDown : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        active = false;
+        active = gameObject.activeSelf;
 	}
 	
     /// <summary>
-    /// Start sets the flag to false without hiding the object, so if it begins active the first
-    /// call hides nothing.
+    /// Each call flips whether the object is shown.
     /// </summary>
     public void ToggleMenu()
     {

@@ -329,5 +329,8 @@ public class PuzzleInfoTests : GameTest
         Frames(1);
         Assert.Equal("About Classics 1", info.infoText.GetComponent<Text>().text);
         Assert.Equal(1.88f * 16 + 320, info.infoText.GetComponent<RectTransform>().sizeDelta.y, 3);
+        list.transform.GetChild(4).GetComponent<Button>().onClick.Invoke();
+        Frames(1);
+        Assert.Equal("About Meltdown 0", info.infoText.GetComponent<Text>().text);
     }
 }

@@ -196,6 +196,7 @@ public class UniversalUITests : GameTest
         {
             menu = Make("Menu");
             menu.AddComponent<ToggleDropDown>();
+            menu.SetActive(false);
             pictures = Make("Pictures");
             pictures.AddComponent<DisableAllScript>();
             Make("Picture", pictures);
@@ -209,10 +210,12 @@ public class UniversalUITests : GameTest
         });
         Frames(1);
         var toggle = menu.GetComponent<ToggleDropDown>();
-        toggle.ToggleMenu();
-        Assert.True(menu.activeSelf);
-        toggle.ToggleMenu();
-        Assert.False(menu.activeSelf);
+        foreach (bool shown in new[] { true, false, true })
+        {
+            toggle.ToggleMenu();
+            Frames(1);
+            Assert.Equal(shown, menu.activeSelf);
+        }
 
         pictures.GetComponent<DisableAllScript>().DisableAll();
         Assert.False(pictures.activeSelf);
@@ -239,6 +242,8 @@ public class OlderLoaderTests : GameTest
         var buttons = names.Select(n => GameObject.Find(n).GetComponentInChildren<Button>()).ToArray();
         buttons[4].onClick.Invoke();
         Assert.Equal("NiagaraPuzzle", SceneManager.GetActiveScene().name);
+        buttons[0].onClick.Invoke();
+        Assert.Equal("Aerorace", SceneManager.GetActiveScene().name);
     }
 
     [Fact]

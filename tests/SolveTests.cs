@@ -80,10 +80,28 @@ public class SolveTests : GameTest
         });
         Frames(1);
         toast.RunWinState();
+        GameObject.Find("R1").transform.position = new Vector3(0, 0, 7);
+        toast.RunWinState();
         AssertNear(new Vector3(2, 0, 0), GameObject.Find("R1").transform.position);
         AssertNear(new Vector3(-1, 0, 0), GameObject.Find("Y0").transform.position);
         AssertNear(new Vector3(0, 0, 8), GameObject.Find("Odd").transform.position);
         Assert.Equal(90, GameObject.Find("Odd").transform.eulerAngles.z, 2);
+
+        PigybakWinState pigybak = null;
+        Load("Pigybak", () =>
+        {
+            pigybak = Make("Solver").AddComponent<PigybakWinState>();
+            pigybak.redGoals = new[] { Make("RedGoal", null, null, new Vector3(3, 0, 0)) };
+            pigybak.greenGoals = new[] { Make("GreenGoal", null, null, new Vector3(-3, 0, 0)) };
+            Piece("Red", Vector3.zero, "Red");
+            Piece("Green", Vector3.zero, "Green");
+        });
+        Frames(1);
+        pigybak.RunWinState();
+        GameObject.Find("Green").transform.position = new Vector3(0, 0, 9);
+        pigybak.RunWinState();
+        AssertNear(new Vector3(3, 0, 0), GameObject.Find("Red").transform.position);
+        AssertNear(new Vector3(-3, 0, 0), GameObject.Find("Green").transform.position);
     }
 
     [Fact]
