@@ -85,6 +85,9 @@ public class GameGen : MonoBehaviour
             LoadGame(fileSelector.GetComponent<Dropdown>().options[fileSelector.GetComponent<Dropdown>().value].text);
 
         });
+        //Adding event listeners to the object spawner and the number of objects to spawner.
+        objectSelector.onValueChanged.AddListener(ObjectSelectorChange);
+        objectNumber.onValueChanged.AddListener(ObjectNumberChange);
         GetBackgroundImages();
     }
     // Update is called once per frame
@@ -136,10 +139,18 @@ public class GameGen : MonoBehaviour
                 selectedObject.transform.position = new Vector3(selectedObject.transform.position.x, -1112, selectedObject.transform.position.z);
             }
             selectedObject.transform.parent = parentObject.transform;
-            tempObjects.Add(selectedObject);
-            // The saved ID is the name of the last spawned kind, not of the piece that was
-            // dragged.
-            createdObjects.Add(new SaveData(playerSpawnedName, new VectorStruct(selectedObject.transform.position)));
+            // tempObjects and createdObjects stand in the same order, so a piece already placed
+            // keeps its entry and kind and only moves; a new piece is saved as the last spawned kind.
+            int index = tempObjects.IndexOf(selectedObject);
+            if (index >= 0)
+            {
+                createdObjects[index].position = new VectorStruct(selectedObject.transform.position);
+            }
+            else
+            {
+                tempObjects.Add(selectedObject);
+                createdObjects.Add(new SaveData(playerSpawnedName, new VectorStruct(selectedObject.transform.position)));
+            }
             objectDrag = false;
             selectedObject = null;
             shouldPlace = false;
@@ -149,9 +160,6 @@ public class GameGen : MonoBehaviour
             // While held, the piece is pinned to y 0 and follows the cursor in x and z only.
             selectedObject.transform.position = new Vector3(tapPos.x, 0, tapPos.z);
         }
-        //Adding event listeners to the object spawner and the number of objects to spawner.
-        objectSelector.onValueChanged.AddListener(ObjectSelectorChange);
-        objectNumber.onValueChanged.AddListener(ObjectNumberChange);
         // The file list is cleared and rebuilt from disk every frame, so new saves appear without
         // a refresh.
         fileSelector.GetComponent<Dropdown>().options.Clear();
@@ -350,8 +358,9 @@ public class GameGen : MonoBehaviour
         Debug.Log(inputField.text);
         Directory.CreateDirectory(Application.persistentDataPath + "/Saves");
         string path = string.Empty;
-        // The typed text is used as the file name as it is, so an empty field saves as ".json".
-        path = Application.persistentDataPath + "/Saves/" + inputField.text + ".json";
+        // Only the file name part of the typed text is used, so the file stays in Saves; an empty
+        // field saves as ".json".
+        path = Application.persistentDataPath + "/Saves/" + Path.GetFileName(inputField.text) + ".json";
         gameData.saveDataValues = createdObjects;
         DataManager.dInstance.SaveData(path,gameData);
     }
@@ -388,6 +397,9 @@ public class GameGen : MonoBehaviour
         // The board from the file is skipped; a fresh board is always made here, and loaded pieces
         // are placed at their saved positions.
         gameData = DataManager.dInstance.LoadData(path);
+        // The loaded entries are kept, in the order the pieces are added below, so a later save
+        // keeps them.
+        createdObjects = gameData.saveDataValues;
         // Unlike CreateGame, this board is not parented under parentObject.
         GameObject board = Instantiate(boardPrefab) as GameObject;
         board.layer = 20;
@@ -432,9 +444,10 @@ public class GameGen : MonoBehaviour
     private void GetBackgroundImages()
     {
         // This reads a project folder path relative to the working directory, which exists in the
-        // editor; the names are later loaded through Resources.
+        // editor and not in a built player, where none is listed; the names are later loaded
+        // through Resources.
         DirectoryInfo dir = new DirectoryInfo("Assets/Resources/BackgroundImages");
-        FileInfo[] info = dir.GetFiles("*.*");
+        FileInfo[] info = dir.Exists ? dir.GetFiles("*.*") : new FileInfo[0];
         foreach (FileInfo f in info)
         {
             // Unity writes a .meta file beside each asset; these are skipped so only images become
@@ -452,6 +465,10 @@ public class GameGen : MonoBehaviour
     }
     private void CreateBackground()
     {
+        if (backgroundImages.Count == 0)
+        {
+            return;
+        }
         int selectedValue = backgroundSelector.value;
         // The dropdown index matches the list order because the options were added from this same
         // list.

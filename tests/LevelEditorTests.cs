@@ -21,11 +21,17 @@ public class LevelEditorTests : GameTest
         Frames(1);
     }
 
-    [Fact]
-    public void ALevelIsCreatedEditedSavedAndLoadedBack()
+    static void Drag(Vector3 from, Vector3 to)
+    {
+        Click(from, down: true);
+        Input.mousePosition = new Vector3(to.x + Screen.width / 2f, to.z + Screen.height / 2f, 0);
+        Frames(1);
+        Click(to, down: false);
+    }
+
+    static GameGen Editor()
     {
         GameGen editor = null;
-        Dropdown files = null;
         Load("LevelEditor", () =>
         {
             var camera = Make("Camera", null, "MainCamera", new Vector3(0, 10, 0));
@@ -50,11 +56,37 @@ public class LevelEditorTests : GameTest
             (editor.MainUI, editor.BackButton, editor.SaveMenu, editor.LoadMenu) = (Make("MainUI"), Make("Back"), Make("Save"), Make("LoadMenu"));
             editor.inputField = Make("Name").AddComponent<InputField>();
             editor.fileSelector = Make("Files");
-            files = editor.fileSelector.AddComponent<Dropdown>();
+            editor.fileSelector.AddComponent<Dropdown>();
             editor.loadButton = Make("Load");
             editor.loadButton.AddComponent<Button>();
         });
         Frames(1);
+        return editor;
+    }
+
+    static void SaveAndReload(GameGen editor)
+    {
+        editor.GetGameName();
+        editor.inputField.text = "level1";
+        editor.SaveGame();
+        Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "Saves", "level1.json")));
+        Frames(1);
+        Assert.Equal("level1", editor.fileSelector.GetComponent<Dropdown>().options.Single().text);
+        editor.Back();
+        Frames(1);
+        Assert.Empty(Object.FindObjectsOfType<SphereCollider>());
+        editor.ChooseGameLoad();
+        editor.loadButton.GetComponent<Button>().onClick.Invoke();
+        Frames(1);
+    }
+
+    static GameObject PieceAt(float x, float z) =>
+        Object.FindObjectsOfType<SphereCollider>().Single(c => Vector3.Distance(c.transform.position, new Vector3(x, 0, z)) < 0.01f).gameObject;
+
+    [Fact]
+    public void ALevelIsCreatedEditedSavedAndLoadedBack()
+    {
+        var editor = Editor();
         Assert.Equal("Blank.png", editor.backgroundSelector.options.Single().text);
         editor.objectSelector.value = 1;
         editor.objectSelector.value = 0;
@@ -69,37 +101,43 @@ public class LevelEditorTests : GameTest
         Assert.Equal(new[] { 0f, 200f, 400f }, Object.FindObjectsOfType<SphereCollider>().Select(c => c.transform.position.x));
 
         editor.SpawnNewObject("spawnBall");
-        Click(new Vector3(1000, 0, -300), down: true);
-        Input.mousePosition = new Vector3(1200 + Screen.width / 2f, -600 + Screen.height / 2f, 0);
-        Frames(1);
-        Click(new Vector3(1200, 0, -600), down: false);
-        Click(new Vector3(200, 0, 200), down: true);
-        Input.mousePosition = new Vector3(-500 + Screen.width / 2f, 100 + Screen.height / 2f, 0);
-        Frames(1);
-        Click(new Vector3(-500, 0, 100), down: false);
-        var placed = Object.FindObjectsOfType<SphereCollider>().Select(c => c.transform.position).ToList();
-        Assert.Contains(placed, p => Vector3.Distance(p, new Vector3(1200, 0, -600)) < 0.01f);
-        Assert.Contains(placed, p => Vector3.Distance(p, new Vector3(-500, 0, 100)) < 0.01f);
+        Drag(new Vector3(1000, 0, -300), new Vector3(1200, 0, -600));
+        editor.SpawnNewObject("spawnPill");
+        Drag(new Vector3(-300, 0, 700), new Vector3(-300, 0, 700));
+        // A ball already placed is moved after a pill was spawned: it stays one ball.
+        Drag(new Vector3(200, 0, 200), new Vector3(-500, 0, 100));
+        Assert.Equal(5, Object.FindObjectsOfType<SphereCollider>().Length);
 
-        editor.GetGameName();
-        editor.inputField.text = "level1";
-        editor.SaveGame();
-        Assert.True(File.Exists(Path.Combine(dataPath, "Saves", "level1.json")));
-        Frames(1);
-        Assert.Equal("level1", files.options.Single().text);
+        SaveAndReload(editor);
+        Assert.Equal(5, Object.FindObjectsOfType<SphereCollider>().Length);
+        Assert.StartsWith("Pill", PieceAt(-300, 700).name);
+        foreach (var at in new[] { (0, 0), (400, 400), (1200, -600), (-500, 100) }) Assert.StartsWith("Ball", PieceAt(at.Item1, at.Item2).name);
 
-        editor.Back();
-        Frames(1);
-        Assert.Empty(Object.FindObjectsOfType<SphereCollider>());
-        Assert.True(editor.MainUI.activeSelf);
+        // A loaded level that is edited and saved again keeps its pieces.
+        Drag(new Vector3(400, 0, 400), new Vector3(800, 0, -200));
+        SaveAndReload(editor);
+        Assert.Equal(5, Object.FindObjectsOfType<SphereCollider>().Length);
+        Assert.StartsWith("Ball", PieceAt(800, -200).name);
+    }
 
-        editor.ChooseGameLoad();
-        editor.loadButton.GetComponent<Button>().onClick.Invoke();
-        Frames(1);
-        var loaded = Object.FindObjectsOfType<SphereCollider>().Select(c => c.transform.position).ToList();
-        Assert.Equal(5, loaded.Count);
-        Assert.Contains(loaded, p => Vector3.Distance(p, new Vector3(400, 0, 400)) < 0.01f);
-        Assert.Contains(loaded, p => Vector3.Distance(p, new Vector3(1200, 0, -600)) < 0.01f);
-        Assert.Contains(loaded, p => Vector3.Distance(p, new Vector3(-500, 0, 100)) < 0.01f);
+    [Fact]
+    public void ABuiltPlayerWithoutTheProjectFolderListsNoBackgroundsAndStillCreatesAGame()
+    {
+        string workingFolder = Directory.GetCurrentDirectory();
+        Directory.CreateDirectory(dataPath);
+        Directory.SetCurrentDirectory(dataPath);
+        try
+        {
+            var editor = Editor();
+            Assert.Empty(editor.backgroundSelector.options);
+            editor.objectNumber.value = 2;
+            editor.CreateGame();
+            Assert.Equal(2, Object.FindObjectsOfType<SphereCollider>().Length);
+            Assert.False(editor.MainUI.activeSelf);
+        }
+        finally
+        {
+            Directory.SetCurrentDirectory(workingFolder);
+        }
     }
 }
