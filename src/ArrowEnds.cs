@@ -22,7 +22,8 @@ public class ArrowEnds : MonoBehaviour
         else
         { currGoal = OpenGames.mainMenuGoal; }
 
-        // Shown first each frame so a match below hides it only for the current goal.
+        // Shown first each frame so a match below hides it only for the current goal. Once hidden
+        // it no longer runs; the arrow that names it as otherArrow shows it again.
         gameObject.SetActive(true);
         foreach (int i in disappearOn)
         {
@@ -34,13 +35,10 @@ public class ArrowEnds : MonoBehaviour
 
         if (otherArrow != null)
         {
-            foreach (int i in otherArrowDisappear)
+            // The other arrow is shown only when the goal is none of those it disappears on.
+            if (System.Array.IndexOf(otherArrowDisappear, currGoal) < 0)
             {
-                
-                if (currGoal != i)
-                {
-                    otherArrow.SetActive(true);
-                }
+                otherArrow.SetActive(true);
             }
         }
     }

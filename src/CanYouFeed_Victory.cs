@@ -26,6 +26,10 @@ public class CanYouFeed_Victory : MonoBehaviour
     /// </summary>
     public void CheckVictory()
     {
+        if (!enabled)
+        {
+            return;
+        }
         bool victory = true;
         foreach( RadioTubeTrick_FallingPill h in holes )
         {
@@ -44,8 +48,7 @@ public class CanYouFeed_Victory : MonoBehaviour
             infoText = victoryScreen.transform.GetChild( 2 ).gameObject;
             infoText.GetComponent<GetPuzzleNameScript>().record = Time.time - startTime;
             victoryScreen.SetActive( true );
-            // Disabling does not stop later calls to this public method, since nothing here checks
-            // enabled.
+            // Disabled, which the check above reads, so later calls win no more.
             enabled = false;
         }
     }

@@ -20,6 +20,8 @@ public class CloverTapInput : MonoBehaviour
 	void Start()
 	{
 		lastTap = Time.time;
+		// The gyroscope is off until enabled, and reads no user acceleration while off.
+		Input.gyro.enabled = true;
   }
 
   // Update is called once per frame

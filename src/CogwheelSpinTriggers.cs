@@ -41,13 +41,24 @@ public class CogwheelSpinTriggers : MonoBehaviour
         if (Input.GetMouseButtonDown(0) && Physics.Raycast(raycast, out raycastHit) && raycastHit.collider.CompareTag("Cog Wheel"))
         {
             Debug.Log("Click");
-            // A tie, including both zero, gives no spin on click.
-            if (clockInt > counterInt)
+            // Each trigger counts the balls in every trigger of this cogwheel and turns it toward
+            // its own side when that side has more. A tie, including both zero, gives no spin.
+            int clockBalls = 0;
+            int counterBalls = 0;
+            foreach (CogwheelSpinTriggers trigger in FindObjectsOfType<CogwheelSpinTriggers>())
+            {
+                if (trigger.cogwheelObj == cogwheelObj)
+                {
+                    clockBalls += trigger.clockInt;
+                    counterBalls += trigger.counterInt;
+                }
+            }
+            if (isClockwiseTrigger && clockBalls > counterBalls)
             {
                 spinClockwise = true;
 
             }
-            else if (counterInt > clockInt)
+            else if (!isClockwiseTrigger && counterBalls > clockBalls)
             {
                 spinCounter = true;
             }

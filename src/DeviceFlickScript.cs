@@ -11,6 +11,8 @@ public class DeviceFlickScript : MonoBehaviour
     void Start()
     {
         lastOrientation = Input.deviceOrientation;
+        // The gyroscope is off until enabled, and reads no user acceleration while off.
+        Input.gyro.enabled = true;
     }
 
     // Update is called once per frame

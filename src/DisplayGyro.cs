@@ -9,6 +9,8 @@ public class DisplayGyro : MonoBehaviour {
      void Start()
     {
         text.text = "Food";
+        // The gyroscope is off until enabled, and reads no gravity while off.
+        Input.gyro.enabled = true;
     }
 
     void Update()

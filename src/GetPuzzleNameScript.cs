@@ -840,7 +840,7 @@ public class GetPuzzleNameScript : MonoBehaviour
 			newRecord = true;
 
 		}
-		return "Lukcy Horseshoe";
+		return "Lucky Horseshoe";
 	case "Test_Aerorace":
 		bestRecord = GameControl.control.BestAeroRaceTime;
 

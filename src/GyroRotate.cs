@@ -11,6 +11,12 @@ public class GyroRotate : MonoBehaviour
     // Turns the calibrated zero onto flat and face up, which it is until SetZero is called.
     private Quaternion zeroRotation = Quaternion.identity;
 
+    void Start()
+    {
+        // The gyroscope is off until enabled, and reads no gravity while off.
+        Input.gyro.enabled = true;
+    }
+
     void Update()
     {
         Vector3 deviceGravity = zeroRotation * Input.gyro.gravity;

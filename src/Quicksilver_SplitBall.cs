@@ -85,8 +85,8 @@ public class Quicksilver_SplitBall : MonoBehaviour
                 }
             }
         }
-        // Above this gravity strength balls merge on contact regardless of speed.
-        if(Physics.gravity.magnitude > limit)
+        // Above this gravity strength slower balls merge on contact too; a fast one has merged above.
+        else if(Physics.gravity.magnitude > limit)
         {
             if (obj.gameObject.tag == "Ball")
             {

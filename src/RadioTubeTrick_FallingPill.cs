@@ -51,7 +51,8 @@ public class RadioTubeTrick_FallingPill : MonoBehaviour
         {
             // Range upper bound is exclusive, so values run 1 to 20 and three of twenty (18, 19,
             // 20) release the pill, about 15% per physics step.
-            if (Random.Range(1, 20 + 1) >= 20 - 2)
+            // Only the held pill is released.
+            if (other.gameObject.tag == "Ball" && other.transform.parent.name == pillName && Random.Range(1, 20 + 1) >= 20 - 2)
             {
                 ReleasePill(other.transform.parent.GetComponent<Pill>());
             }
@@ -60,8 +61,9 @@ public class RadioTubeTrick_FallingPill : MonoBehaviour
 
     void OnTriggerExit(Collider other)
     {
-        // Only the pill recorded in HoldPill frees the hole; other balls leaving are ignored.
-        if (other.gameObject.tag == "Ball" && other.name == pillName)
+        // Only the pill recorded in HoldPill, the collider's parent, frees the hole; other balls
+        // leaving are ignored.
+        if (other.gameObject.tag == "Ball" && other.transform.parent.name == pillName)
         {
             ReleasePill(other.transform.parent.GetComponent<Pill>());
         }

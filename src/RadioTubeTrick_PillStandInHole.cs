@@ -25,29 +25,29 @@ public class RadioTubeTrick_PillStandInHole : MonoBehaviour
             // toward zero until its component is within rotSpeed.
             if(q.x > rotSpeed)
             {
-                transform.Rotate(transform.right, -rotSpeed * Time.deltaTime);
+                transform.Rotate(transform.right, -rotSpeed * Time.deltaTime, Space.World);
            
             }
             if (q.x < -rotSpeed)
             {
-                transform.Rotate(transform.right, rotSpeed * Time.deltaTime);
+                transform.Rotate(transform.right, rotSpeed * Time.deltaTime, Space.World);
                 
             }
             if (q.y > rotSpeed)
             {
-                transform.Rotate(transform.up, -rotSpeed * Time.deltaTime);
+                transform.Rotate(transform.up, -rotSpeed * Time.deltaTime, Space.World);
             }
             if (q.y < -rotSpeed)
             {
-                transform.Rotate(transform.up, rotSpeed * Time.deltaTime);
+                transform.Rotate(transform.up, rotSpeed * Time.deltaTime, Space.World);
             }
             if (q.z > rotSpeed)
             {
-                transform.Rotate(transform.forward, -rotSpeed * Time.deltaTime);
+                transform.Rotate(transform.forward, -rotSpeed * Time.deltaTime, Space.World);
             }
             if (q.z < -rotSpeed)
             {
-                transform.Rotate(transform.forward, rotSpeed * Time.deltaTime);
+                transform.Rotate(transform.forward, rotSpeed * Time.deltaTime, Space.World);
 
             }
 

@@ -29,6 +29,10 @@ public class RadioTubeTrick_Victory : MonoBehaviour
     /// </summary>
     public void CheckVictory()
     {
+        if (!this.enabled)
+        {
+            return;
+        }
         foreach (RadioTubeTrick_FallingPill hole in holes)
         {
            if(!hole.isPillInHole)
@@ -52,7 +56,8 @@ public class RadioTubeTrick_Victory : MonoBehaviour
         infoText.GetComponent<GetPuzzleNameScript>().record = Time.time - startTime;
         victoryScreen.SetActive(true); ;
 
-        // Disabled so later checks cannot show the screen or overwrite the record again.
+        // Disabled, which the check above reads, so later checks cannot show the screen or
+        // overwrite the record again.
         this.enabled = false;
     }
 }

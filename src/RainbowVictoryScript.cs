@@ -29,13 +29,14 @@ public class RainbowVictoryScript : MonoBehaviour
             }
         }
         
-        // Stays true once all goals fill, so the record keeps being rewritten with a growing time
-        // each frame.
+        // Once all goals fill, the record is set and the screen shown once; disabling stops these
+        // checks.
         if (gameOver)
         {
             float time = Time.time - startTime;
             infoText.GetComponent<GetPuzzleNameScript>().record = time;
             victoryScreen.SetActive(true) ;
+            this.enabled = false;
         }
 
     }

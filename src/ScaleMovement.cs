@@ -29,11 +29,11 @@ public class ScaleMovement : MonoBehaviour {
             // Ten degrees per ball of difference, e.g. pan 1 with 3 and pan 0 with 1 gives 20, so
             // y eases toward -70.
             degreeRotate = (goals[1].spheresHolding - goals[0].spheresHolding) * 10;
-            tempTransform.x = transform.localRotation.x;
+            tempTransform.x = transform.localEulerAngles.x;
             // Clamped to 30 degrees either side of -90, so a three-ball gap still stops at -60 or
             // -120.
             tempTransform.y = Mathf.Clamp(-90f + degreeRotate, -120f, -60f);
-            tempTransform.z = transform.localRotation.z;
+            tempTransform.z = transform.localEulerAngles.z;
             // Lerp by deltaTime eases toward the target instead of snapping.
             transform.localRotation = Quaternion.Lerp(transform.localRotation, Quaternion.Euler(tempTransform), Time.deltaTime);
         }

@@ -29,6 +29,8 @@ public class TapInput : MonoBehaviour
         bm = BallManager.GetComponent<BallManager>();
         balls = new List<GameObject>();
         pulse = new Vector3(0, 0, 0);
+        // The gyroscope is off until enabled, and reads no user acceleration while off.
+        Input.gyro.enabled = true;
     }
 
     void Update()

@@ -135,6 +135,26 @@ public class GameMenuTests : GameTest
     }
 
     [Fact]
+    public void ArrowEndsHideOnTheirPagesAndShowEachOtherAgain()
+    {
+        ArrowEnds left = null, right = null;
+        Load("CompleteGameMenu", () =>
+        {
+            right = Make("Right").AddComponent<ArrowEnds>();
+            left = Make("Left").AddComponent<ArrowEnds>();
+            (left.disappearOn, left.otherArrowDisappear, left.otherArrow) = (new[] { 0 }, new[] { 7, 8 }, right.gameObject);
+            (right.disappearOn, right.otherArrowDisappear, right.otherArrow) = (new[] { 7, 8 }, new[] { 0 }, left.gameObject);
+        });
+        foreach (var (goal, leftShown, rightShown) in new[] { (0, false, true), (8, true, false), (3, true, true), (7, true, false) })
+        {
+            OpenGames.mainMenuGoal = goal;
+            Frames(2);
+            Assert.Equal(leftShown, left.gameObject.activeSelf);
+            Assert.Equal(rightShown, right.gameObject.activeSelf);
+        }
+    }
+
+    [Fact]
     public void WithTheInfoMenuOpenIconsSwitchAndCompareShowsForSeveralImages()
     {
         GameMenu();

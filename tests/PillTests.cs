@@ -8,7 +8,7 @@ public class PillTests : GameTest
     static Pill MakePill(string name, Vector3 at)
     {
         var root = Make(name, null, null, at);
-        var body = Make(name, root, "Ball");
+        var body = Make("Body", root, "Ball");
         body.AddComponent<Rigidbody>().useGravity = false;
         body.AddComponent<SphereCollider>().radius = 0.3f;
         var holder = Make("Holder", root);
@@ -67,13 +67,14 @@ public class PillTests : GameTest
     [Fact]
     public void AHoleHoldsAFallenPillAndReleasesItOnAHardTiltOrWhenItLeaves()
     {
-        Pill pill = null;
+        Pill pill = null, other = null;
         RadioTubeTrick_FallingPill hole = null;
         Load("RadioTubeTrick", () =>
         {
             Make("Board").AddComponent<GyroRotate>();
             hole = Trigger("Hole", new Vector3(4, 0, 0), new Vector3(1, 2, 1)).AddComponent<RadioTubeTrick_FallingPill>();
             pill = MakePill("Pill", Vector3.zero);
+            other = MakePill("Other", new Vector3(0, 0, 5));
         });
         Frames(1);
         Body(pill).transform.position = new Vector3(4.3f, 0, 0);
@@ -81,11 +82,17 @@ public class PillTests : GameTest
         Assert.True(hole.isPillInHole);
         Assert.True(Body(pill).isKinematic);
         AssertNear(new Vector3(4, 0, 0), Body(pill).transform.position);
+        Body(other).transform.position = new Vector3(4, 0, 0.3f);
+        Frames(1);
 
+        // A hard tilt releases the held pill only, however long a second pill stays in the hole.
         Input.gyro.gravity = new Vector3(0.9f, 0, -0.3f);
         for (int i = 0; i < 300 && hole.isPillInHole; i++) Frames(1);
         Assert.False(hole.isPillInHole);
         Assert.Equal(0.5f, Body(pill).transform.position.y, 3);
+        Frames(60);
+        AssertNear(new Vector3(4, 0, 0.3f), Body(other).transform.position);
+        Body(other).transform.position = new Vector3(0, 0, 5);
 
         Input.gyro.gravity = new Vector3(0, 0, -1);
         Body(pill).transform.position = new Vector3(0, 0, 0);
@@ -159,6 +166,20 @@ public class PillTests : GameTest
         Body(pills[1]).transform.position = new Vector3(10, 0, 5);
         Frames(1);
         Assert.True(VictoryShown());
+        AssertWonOnce(pills[0]);
+    }
+
+    /// <summary>A pill that leaves its hole after the win and falls back in changes no record.</summary>
+    static void AssertWonOnce(Pill pill)
+    {
+        var results = ResultsText().GetComponent<GetPuzzleNameScript>();
+        float record = results.record;
+        Frames(30);
+        Body(pill).transform.position = new Vector3(10, 0, 20);
+        Frames(1);
+        Body(pill).transform.position = new Vector3(10, 0, 0);
+        Frames(1);
+        Assert.Equal(record, results.record);
     }
 
     [Fact]
@@ -178,5 +199,6 @@ public class PillTests : GameTest
         Body(pill).transform.position = new Vector3(10, 0, 0);
         Frames(1);
         Assert.True(VictoryShown());
+        AssertWonOnce(pill);
     }
 }

@@ -185,6 +185,19 @@ public class ShakeTests : GameTest
         Frames(3, 0.01f);
         Assert.Equal(0.01f * 9.8f * 600, jumper.velocity.y, 2);
         AssertNear(new Vector3(3.8f, 1, -5.8f), piece.transform.position);
+
+        // Turning the device from face up and back jumps by its user acceleration.
+        Input.Release(KeyCode.J);
+        Frames(25);
+        float before = jumper.velocity.y;
+        Input.deviceOrientation = DeviceOrientation.FaceUp;
+        Frames(1);
+        Input.deviceOrientation = DeviceOrientation.Portrait;
+        Frames(1);
+        Input.deviceOrientation = DeviceOrientation.FaceUp;
+        Input.gyro.userAcceleration = new Vector3(0, 0, 0.5f);
+        Frames(2, 0.01f);
+        Assert.Equal(before + 0.01f * 9.8f * 0.5f * 600, jumper.velocity.y, 2);
     }
 
     [Fact]
@@ -246,5 +259,19 @@ public class ShakeTests : GameTest
         ball.transform.position = new Vector3(10, 0, 5);
         Frames(1);
         Assert.Equal(0, trigger.clockInt);
+
+        // Two balls on the clockwise side and one on the counter side: a click turns it clockwise.
+        var counter = Trigger("Counter", new Vector3(-10, 0, 0), Vector3.one).AddComponent<CogwheelSpinTriggers>();
+        counter.cogwheelObj = wheel;
+        Frames(1);
+        Ball("Second", new Vector3(10, 0, 0));
+        Ball("Third", new Vector3(10, 0, 0));
+        Ball("Fourth", new Vector3(-10, 0, 0));
+        Frames(2);
+        Assert.Equal(1, counter.counterInt);
+        float angle = wheel.transform.eulerAngles.y;
+        Input.MouseDown(0);
+        Frames(2);
+        Assert.Equal(angle + 1, wheel.transform.eulerAngles.y, 2);
     }
 }

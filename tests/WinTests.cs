@@ -138,6 +138,9 @@ public class WinTests : GameTest
         Engine.Run(0.5f);
         Assert.True(victory.activeSelf);
         Assert.StartsWith("You completed \"The Rainbow Puzzle\" in 0:04", ResultsText().text);
+        float record = ResultsText().GetComponent<GetPuzzleNameScript>().record;
+        Engine.Run(1);
+        Assert.Equal(record, ResultsText().GetComponent<GetPuzzleNameScript>().record);
     }
 
     [Fact]

@@ -24,11 +24,13 @@ namespace UnityEngine
         public Touch(TouchPhase phase, Vector2 position, Vector2 deltaPosition) { this.phase = phase; this.position = position; this.deltaPosition = deltaPosition; }
     }
 
+    /// <summary>The host sets what the device reads; while it is not enabled it reads zero, as a device's does.</summary>
     public class Gyroscope
     {
-        public Vector3 gravity { get; set; }
-        public Vector3 rotationRate { get; set; }
-        public Vector3 userAcceleration { get; set; }
+        Vector3 gravityRead, rotationRead, accelerationRead;
+        public Vector3 gravity { get => enabled ? gravityRead : Vector3.zero; set => gravityRead = value; }
+        public Vector3 rotationRate { get => enabled ? rotationRead : Vector3.zero; set => rotationRead = value; }
+        public Vector3 userAcceleration { get => enabled ? accelerationRead : Vector3.zero; set => accelerationRead = value; }
         public bool enabled { get; set; }
     }
 
