@@ -153,6 +153,7 @@ public class DropdownScript : MonoBehaviour {
     /// </summary>
     public void CloseImmediate() {
         this.transform.localPosition = startingPos;
+        opening = false;
         closing = false;
         active = false;
         readyForToggle = true;

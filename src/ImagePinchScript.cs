@@ -28,9 +28,12 @@ public class ImagePinchScript : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		// The button is re-enabled every frame and disabled only while two or more fingers are
-		// down, so a pinch never counts as a tap.
-		GetComponent<Button> ().interactable = true;
+		// The button is re-enabled only once no finger is down and disabled while two or more are,
+		// so a pinch never counts as a tap, even when its fingers lift one at a time.
+		if (Input.touchCount == 0)
+		{
+			GetComponent<Button> ().interactable = true;
+		}
 
 		if (Input.touchCount >= 2)
 		{
@@ -41,8 +44,9 @@ public class ImagePinchScript : MonoBehaviour
 		if (Input.touchCount == 2 && (Input.GetTouch (0).phase == TouchPhase.Began || Input.GetTouch (1).phase == TouchPhase.Began))
 		{
 			// The finger spacing is reset when either finger lands, so the first move does not
-			// produce a jump in zoom.
+			// produce a jump in zoom, and the first move stores the fingers' midpoint again.
 			previousDistance = Vector2.Distance (Input.GetTouch (0).position, Input.GetTouch (1).position);
+			firstTouchdown = false;
 		}
 
 		//Moving/zooming for two fingers pinch
@@ -55,25 +59,28 @@ public class ImagePinchScript : MonoBehaviour
 				GetComponent<Button> ().interactable = false;
 
 				float distance = Vector2.Distance (Input.GetTouch (0).position, Input.GetTouch (1).position);
-				Vector2 pinchPos = Vector2.zero;
+				// The fingers' midpoint of the frame before, kept in startTouchPos.
+				Vector2 pinchPos = startTouchPos;
 
 				if(firstTouchdown == false)
 				{
-					// pinchPos is a local variable, so this midpoint is thrown away. On later
-					// frames pinchPos stays at zero, and dir equals the current midpoint.
-					pinchPos = new Vector2 (Mathf.Abs ((Input.GetTouch (0).position.x + Input.GetTouch (1).position.x)/2), Mathf.Abs ((Input.GetTouch (0).position.y + Input.GetTouch (1).position.y)/2));
+					startTouchPos = new Vector2 (Mathf.Abs ((Input.GetTouch (0).position.x + Input.GetTouch (1).position.x)/2), Mathf.Abs ((Input.GetTouch (0).position.y + Input.GetTouch (1).position.y)/2));
 					firstTouchdown = true;
 					return;
 				}
 
 				Vector2 pinchCurrentPos = new Vector2 ((Input.GetTouch (0).position.x + Input.GetTouch (1).position.x)/2, (Input.GetTouch (0).position.y + Input.GetTouch (1).position.y)/2);
 
+				// The image moves as far as the midpoint moved since the frame before.
 				Vector2 dir = pinchCurrentPos - pinchPos;
-				transform.position = dir;
+				transform.position += (Vector3)dir;
+				startTouchPos = pinchCurrentPos;
 
 				// Fingers moving apart give a negative amount, which enlarges the image. The
 				// change is scaled by frame time.
 				float pinchAmount = (previousDistance - distance) * zoomSpeed * Time.deltaTime;
+				// A shrink stops at 0.05, so it cannot pass zero and flip.
+				pinchAmount = Mathf.Min (pinchAmount, transform.localScale.x - 0.05f);
 				transform.localScale = new Vector3 (transform.localScale.x - pinchAmount, transform.localScale.y - pinchAmount, 1);
 				previousDistance = distance;
 			}

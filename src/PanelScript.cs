@@ -144,8 +144,8 @@ public class PanelScript : MonoBehaviour
     public void ResetPanelLocations()
     {
         int localGoal;
-        //if the player is on the credits and info scene
-        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "CreditsAndInfo")
+        //if the player is on a credits and info scene
+        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "CreditsAndInfo" || UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "CreditsAndInfo(Android)")
         {
             localGoal = OpenGames.goal;
         }

@@ -303,7 +303,12 @@ public class SwipeGamesScript : MonoBehaviour
             dropdownObj.GetComponent<Button>().interactable = true;
         }
         
-        lastOrientation = Input.deviceOrientation;
+        // Kept until the change could be handled, so one made during the warm-up or the loading
+        // screen is handled after it.
+        if (!loadingScreen.activeSelf && count >= 30)
+        {
+            lastOrientation = Input.deviceOrientation;
+        }
     }
     
     //simple change goal function

@@ -52,9 +52,9 @@ public class SwipeScriptNEW : MonoBehaviour {
             panel.DoubleCheckPositions();
         }
 
-        // Before credits are read, any scene other than the credits scene redirects there first.
+        // Before credits are read, any scene other than a credits scene redirects there first.
         if (!GameControl.control.readCredits) {
-			if (SceneManager.GetActiveScene().name != "CreditsAndInfo") {
+			if (SceneManager.GetActiveScene().name != "CreditsAndInfo" && SceneManager.GetActiveScene().name != "CreditsAndInfo(Android)") {
 				var og = FindObjectOfType<OpenGames>();
 				og.SwitchScenes ("CreditsAndInfo");
 			}

@@ -12,10 +12,10 @@ public class GameMenuTests : GameTest
     Sprite game = new Sprite(), original = new Sprite();
 
     /// <summary>Nine pages; page 6 is a pack's title page.</summary>
-    void GameMenu()
+    void GameMenu(string scene = "CompleteGameMenu", bool readCredits = true)
     {
-        SaveRecords(c => c.readCredits = true);
-        Load("CompleteGameMenu", () =>
+        SaveRecords(c => c.readCredits = readCredits);
+        Load(scene, () =>
         {
             Make("GameControl").AddComponent<GameControl>();
             var canvas = Make("Canvas");
@@ -105,6 +105,16 @@ public class GameMenuTests : GameTest
     }
 
     [Fact]
+    public void TheAndroidCreditsSceneKeepsAPlayerWhoHasNotReadThemOnItsPage()
+    {
+        OpenGames.goal = 3;
+        GameMenu("CreditsAndInfo(Android)", readCredits: false);
+        Frames(30);
+        Assert.Equal("CreditsAndInfo(Android)", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Assert.Equal(0, panels[3].transform.localPosition.x);
+    }
+
+    [Fact]
     public void DropdownListsEveryPanelAndDisablesTheCurrentOne()
     {
         GameMenu();
@@ -191,6 +201,7 @@ public class GameMenuTests : GameTest
         Assert.True(image.GetComponent<ImagePinchScript>().enabled);
         Assert.False(panels[1].transform.GetChild(3).GetComponent<ImagePinchScript>().enabled);
         Frames(1);
+        var start = image.position;
 
         Input.Touches(new Touch(TouchPhase.Began, new Vector2(400, 900), Vector2.zero), new Touch(TouchPhase.Began, new Vector2(600, 900), Vector2.zero));
         Frames(1);
@@ -200,6 +211,21 @@ public class GameMenuTests : GameTest
             Frames(1);
         }
         Assert.True(image.localScale.x > 1);
+        Assert.False(image.GetComponent<Button>().interactable);
+        // The image stays while the fingers' midpoint stays, and follows it when both move.
+        AssertNear(start, image.position);
+        for (int step = 1; step <= 2; step++)
+        {
+            Input.Touches(new Touch(TouchPhase.Moved, new Vector2(250 + 100 * step, 900), Vector2.zero), new Touch(TouchPhase.Moved, new Vector2(750 + 100 * step, 900), Vector2.zero));
+            Frames(1);
+        }
+        AssertNear(start + new Vector3(200, 0, 0), image.position);
+
+        // Fingers lifted one at a time make no tap.
+        Input.Touches(new Touch(TouchPhase.Ended, new Vector2(450, 900), Vector2.zero), new Touch(TouchPhase.Stationary, new Vector2(950, 900), Vector2.zero));
+        Frames(1);
+        Input.Touches(new Touch(TouchPhase.Ended, new Vector2(950, 900), Vector2.zero));
+        Frames(1);
         Assert.False(image.GetComponent<Button>().interactable);
 
         Input.Touches();
