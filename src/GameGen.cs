@@ -397,14 +397,14 @@ public class GameGen : MonoBehaviour
         // The board from the file is skipped; a fresh board is always made here, and loaded pieces
         // are placed at their saved positions.
         gameData = DataManager.dInstance.LoadData(path);
-        // The loaded entries are kept, in the order the pieces are added below, so a later save
-        // keeps them.
-        createdObjects = gameData.saveDataValues;
         // Unlike CreateGame, this board is not parented under parentObject.
         GameObject board = Instantiate(boardPrefab) as GameObject;
         board.layer = 20;
         board.GetComponent<GyroRotate>().gravityScale = 100;
         tempObjects.Add(board);
+        // Entries are kept in step with tempObjects, so a later save keeps the loaded pieces.
+        createdObjects = new List<SaveData>();
+        createdObjects.Add(new SaveData("Board", new VectorStruct(board.transform.position)));
         board.transform.localScale *= 1000;
         GameObject obj;
 
@@ -421,12 +421,14 @@ public class GameGen : MonoBehaviour
                     obj.tag = "created";
                     Camera.main.transform.position = new Vector3(0, 8000, 0);
                     tempObjects.Add(obj);
+                    createdObjects.Add(gameData.saveDataValues[i]);
                     break;
                 case "Pill":
                     obj = Instantiate(pillPrefab, new Vector3(gameData.saveDataValues[i].position.x, gameData.saveDataValues[i].position.y, gameData.saveDataValues[i].position.z), new Quaternion(0, 0, 0, 0)) as GameObject;
                     obj.transform.parent = parentObject.transform;
                     obj.tag = "created";
                     tempObjects.Add(obj);
+                    createdObjects.Add(gameData.saveDataValues[i]);
                     Camera.main.transform.position = new Vector3(0, 8000, 0);
                     break;
                 case "Hole":
@@ -434,6 +436,7 @@ public class GameGen : MonoBehaviour
                     obj.transform.parent = parentObject.transform;
                     obj.tag = "created";
                     tempObjects.Add(obj);
+                    createdObjects.Add(gameData.saveDataValues[i]);
                     Camera.main.transform.position = new Vector3(0, 8000, 0);
                     break;
                 default:
