@@ -80,8 +80,15 @@ public class LevelEditorTests : GameTest
         Frames(1);
     }
 
-    static GameObject PieceAt(float x, float z) =>
-        Object.FindObjectsOfType<SphereCollider>().Single(c => Vector3.Distance(c.transform.position, new Vector3(x, 0, z)) < 0.01f).gameObject;
+    /// <summary>The level holds a pill at (-300, 0, 700) and a ball at each of the other places.</summary>
+    static void AssertLevel(params (float x, float z)[] balls)
+    {
+        var pieces = Object.FindObjectsOfType<SphereCollider>();
+        Assert.Equal(balls.Length + 1, pieces.Length);
+        string At(float x, float z) => pieces.Single(c => Vector3.Distance(c.transform.position, new Vector3(x, 0, z)) < 0.01f).name;
+        Assert.StartsWith("Pill", At(-300, 700));
+        foreach (var (x, z) in balls) Assert.StartsWith("Ball", At(x, z));
+    }
 
     [Fact]
     public void ALevelIsCreatedEditedSavedAndLoadedBack()
@@ -109,15 +116,12 @@ public class LevelEditorTests : GameTest
         Assert.Equal(5, Object.FindObjectsOfType<SphereCollider>().Length);
 
         SaveAndReload(editor);
-        Assert.Equal(5, Object.FindObjectsOfType<SphereCollider>().Length);
-        Assert.StartsWith("Pill", PieceAt(-300, 700).name);
-        foreach (var at in new[] { (0, 0), (400, 400), (1200, -600), (-500, 100) }) Assert.StartsWith("Ball", PieceAt(at.Item1, at.Item2).name);
+        AssertLevel((0, 0), (400, 400), (1200, -600), (-500, 100));
 
         // A loaded level that is edited and saved again keeps its pieces.
         Drag(new Vector3(400, 0, 400), new Vector3(800, 0, -200));
         SaveAndReload(editor);
-        Assert.Equal(5, Object.FindObjectsOfType<SphereCollider>().Length);
-        Assert.StartsWith("Ball", PieceAt(800, -200).name);
+        AssertLevel((0, 0), (800, -200), (1200, -600), (-500, 100));
     }
 
     [Fact]
