@@ -14,9 +14,12 @@ public class LevelEditorTests : GameTest
         return piece;
     });
 
+    /// <summary>Puts the pointer over the board point world, as the editor's camera looks down on it.</summary>
+    static void Point(Vector3 world) => Input.mousePosition = new Vector3(world.x + Screen.width / 2f, world.z + Screen.height / 2f, 0);
+
     static void Click(Vector3 world, bool down)
     {
-        Input.mousePosition = new Vector3(world.x + Screen.width / 2f, world.z + Screen.height / 2f, 0);
+        Point(world);
         if (down) Input.MouseDown(0); else Input.MouseUp(0);
         Frames(1);
     }
@@ -24,7 +27,7 @@ public class LevelEditorTests : GameTest
     static void Drag(Vector3 from, Vector3 to)
     {
         Click(from, down: true);
-        Input.mousePosition = new Vector3(to.x + Screen.width / 2f, to.z + Screen.height / 2f, 0);
+        Point(to);
         Frames(1);
         Click(to, down: false);
     }
