@@ -1,13 +1,11 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using System.Collections.Generic;
 
 /// <summary>
 /// Shows elapsed time as m:ss and turns it red once the stored best time for this scene is passed.
 /// </summary>
 public class CurrentTime : MonoBehaviour {
-    static Dictionary<string, int> key;
     private Text timeText;
     private float timer;
     private float startTime;

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class LandscapeDisableScript : MonoBehaviour 
 {
-	public LandscapeDisableScript()
-	{
-	}
-
 	// Use this for initialization
 	void Start () 
 	{

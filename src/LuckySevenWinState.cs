@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class LuckySevenWinState : MonoBehaviour
@@ -6,7 +5,6 @@ public class LuckySevenWinState : MonoBehaviour
     private GameObject[] objs;
     public GameObject dominoGoal;
     private Vector3 pos;
-    private static Dictionary<string, int> n;
     // Start is called before the first frame update
     void Start()
     {
