@@ -259,7 +259,7 @@ public class GameGen : MonoBehaviour
     /// </summary>
     public void CreateGame()
     {
-        GameObject board = Instantiate(boardPrefab) as GameObject;
+        GameObject board = Instantiate(boardPrefab);
         board.transform.parent = parentObject.transform;
         board.layer = 20;
         board.GetComponent<GyroRotate>().gravityScale = 100;
@@ -342,7 +342,7 @@ public class GameGen : MonoBehaviour
         {
             // Pieces are laid along a diagonal 200 units apart, for example i = 3 gives (600, 0,
             // 600).
-            obj = Instantiate(objToSpawn, new Vector3(200 * i, 0, 200 * i), new Quaternion(0, 0, 0, 0)) as GameObject;
+            obj = Instantiate(objToSpawn, new Vector3(200 * i, 0, 200 * i), new Quaternion(0, 0, 0, 0));
             obj.transform.parent = parentObject.transform;
             obj.tag = "created";
             createdObjects.Add(new SaveData(id, new VectorStruct(obj.transform.position)));
@@ -398,7 +398,7 @@ public class GameGen : MonoBehaviour
         // are placed at their saved positions.
         gameData = DataManager.dInstance.LoadData(path);
         // Unlike CreateGame, this board is not parented under parentObject.
-        GameObject board = Instantiate(boardPrefab) as GameObject;
+        GameObject board = Instantiate(boardPrefab);
         board.layer = 20;
         board.GetComponent<GyroRotate>().gravityScale = 100;
         tempObjects.Add(board);
@@ -416,7 +416,7 @@ public class GameGen : MonoBehaviour
                 case "Board":
                     break;
                 case "Ball":
-                    obj = Instantiate(ballPrefab, new Vector3(gameData.saveDataValues[i].position.x, gameData.saveDataValues[i].position.y, gameData.saveDataValues[i].position.z), new Quaternion(0, 0, 0, 0)) as GameObject;
+                    obj = Instantiate(ballPrefab, new Vector3(gameData.saveDataValues[i].position.x, gameData.saveDataValues[i].position.y, gameData.saveDataValues[i].position.z), new Quaternion(0, 0, 0, 0));
                     obj.transform.parent = parentObject.transform;
                     obj.tag = "created";
                     Camera.main.transform.position = new Vector3(0, 8000, 0);
@@ -424,7 +424,7 @@ public class GameGen : MonoBehaviour
                     createdObjects.Add(gameData.saveDataValues[i]);
                     break;
                 case "Pill":
-                    obj = Instantiate(pillPrefab, new Vector3(gameData.saveDataValues[i].position.x, gameData.saveDataValues[i].position.y, gameData.saveDataValues[i].position.z), new Quaternion(0, 0, 0, 0)) as GameObject;
+                    obj = Instantiate(pillPrefab, new Vector3(gameData.saveDataValues[i].position.x, gameData.saveDataValues[i].position.y, gameData.saveDataValues[i].position.z), new Quaternion(0, 0, 0, 0));
                     obj.transform.parent = parentObject.transform;
                     obj.tag = "created";
                     tempObjects.Add(obj);
@@ -432,7 +432,7 @@ public class GameGen : MonoBehaviour
                     Camera.main.transform.position = new Vector3(0, 8000, 0);
                     break;
                 case "Hole":
-                    obj = Instantiate(holePrefab, new Vector3(gameData.saveDataValues[i].position.x, gameData.saveDataValues[i].position.y, gameData.saveDataValues[i].position.z), new Quaternion(0, 0, 0, 0)) as GameObject;
+                    obj = Instantiate(holePrefab, new Vector3(gameData.saveDataValues[i].position.x, gameData.saveDataValues[i].position.y, gameData.saveDataValues[i].position.z), new Quaternion(0, 0, 0, 0));
                     obj.transform.parent = parentObject.transform;
                     obj.tag = "created";
                     tempObjects.Add(obj);

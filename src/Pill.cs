@@ -173,7 +173,7 @@ public class Pill : MonoBehaviour
 		animator.SetBool("isRolling", isRolling);
 		// Playback rate grows with speed and saturates at 15: speed 7.5 gives 0.5, anything from
 		// 15 up gives 1.
-		animator.speed = Mathf.Clamp(rigidBody.velocity.magnitude / 15, 0f, 1f); ;
+		animator.speed = Mathf.Clamp(rigidBody.velocity.magnitude / 15, 0f, 1f);
 
 		if (!isRolling)
 		{

@@ -52,7 +52,7 @@ public class RadioTubeTrick_FallingPill : MonoBehaviour
             // Range upper bound is exclusive, so values run 1 to 20 and three of twenty (18, 19,
             // 20) release the pill, about 15% per physics step.
             // Only the held pill is released.
-            if (other.gameObject.tag == "Ball" && other.transform.parent.name == pillName && Random.Range(1, 20 + 1) >= 20 - 2)
+            if (other.gameObject.tag == "Ball" && other.transform.parent.name == pillName && Random.Range(1, 21) >= 18)
             {
                 ReleasePill(other.transform.parent.GetComponent<Pill>());
             }

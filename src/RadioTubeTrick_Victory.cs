@@ -54,7 +54,7 @@ public class RadioTubeTrick_Victory : MonoBehaviour
         victoryScreen = universalUI.transform.GetChild(OpenGames.loadScreenFlip[SceneManager.GetActiveScene().name]).GetChild(5).gameObject;
         infoText = victoryScreen.transform.GetChild(2).gameObject;
         infoText.GetComponent<GetPuzzleNameScript>().record = Time.time - startTime;
-        victoryScreen.SetActive(true); ;
+        victoryScreen.SetActive(true);
 
         // Disabled, which the check above reads, so later checks cannot show the screen or
         // overwrite the record again.
