@@ -29,22 +29,22 @@ public class CreatePanelButtons_BackUp : MonoBehaviour {
         swipeScriptAccess = FindObjectOfType<SwipeScriptNEW>();
         for (int i = 0; i < menu.packs.Count;i++)
         {
-            GameObject dropdownButton = Instantiate(dropdownPackTitlePrefab, panelChild.transform);
-            dropdownButton.GetComponentInChildren<Text>().text = menu.packs[i].name;
-            buttonCollection[count] = dropdownButton;
+            GameObject packTitleButton = Instantiate(dropdownPackTitlePrefab, panelChild.transform);
+            packTitleButton.GetComponentInChildren<Text>().text = menu.packs[i].name;
+            buttonCollection[count] = packTitleButton;
             count++;
             for (int j = 0; j < menu.packs[i].gameInfos.Count; j++)
             {
 
-                GameObject dropdownButton2 = Instantiate(dropdownPrefab, panelChild.transform);
-                dropdownButton2.GetComponentInChildren<Text>().text = menu.packs[i].gameInfos[j].name;
+                GameObject gameButton = Instantiate(dropdownPrefab, panelChild.transform);
+                gameButton.GetComponentInChildren<Text>().text = menu.packs[i].gameInfos[j].name;
                 // Copied into a local so each listener keeps its own index instead of the shared,
                 // changing count.
                 int goalIndex = count;
-                dropdownButton2.GetComponentInChildren<Text>().GetComponent<Button>().onClick.AddListener(() => {
+                gameButton.GetComponentInChildren<Text>().GetComponent<Button>().onClick.AddListener(() => {
                     DropdownChangeGoal(goalIndex);
                 });
-                buttonCollection[count] = dropdownButton2;
+                buttonCollection[count] = gameButton;
                 count++;
 
             }

@@ -31,10 +31,10 @@ public class DeviceFlickScript : MonoBehaviour
                     // 2940.
                     value = Input.gyro.userAcceleration.magnitude;
                 }
-                foreach (Rigidbody test in rigidBodies)
+                foreach (Rigidbody body in rigidBodies)
                     {
                         //Apply an upward force scaled by the device's acceleration
-                        test.AddForce(new Vector3(0, 9.8f * value * jumpMagnitude, 0));
+                        body.AddForce(new Vector3(0, 9.8f * value * jumpMagnitude, 0));
                     }
                 
                 lastOrientation = Input.deviceOrientation;

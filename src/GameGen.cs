@@ -166,13 +166,13 @@ public class GameGen : MonoBehaviour
         //Updates the file selectors as new files are added.
         foreach (string file in Directory.GetFiles(Application.persistentDataPath + "/Saves/"))
         {
-            string temp = file;
+            string levelName = file;
             // Keeps only the part after "/Saves/" and drops ".json", so "Saves/level1.json"
             // becomes "level1".
-            temp = temp.Substring(temp.IndexOf("/Saves/", 0));
-            temp = temp.Replace("/Saves/", string.Empty);
-            temp = temp.Replace(".json", string.Empty);
-            fileSelector.GetComponent<Dropdown>().options.Add(new Dropdown.OptionData(temp));
+            levelName = levelName.Substring(levelName.IndexOf("/Saves/", 0));
+            levelName = levelName.Replace("/Saves/", string.Empty);
+            levelName = levelName.Replace(".json", string.Empty);
+            fileSelector.GetComponent<Dropdown>().options.Add(new Dropdown.OptionData(levelName));
         }
         //Bool for selecting and spawning an object on the map. Supports touch based and mouse based controls.
         if (shouldPlace)

@@ -23,17 +23,17 @@ public class Holding3Script : MonoBehaviour
     /// </summary>
     void OnTriggerStay(Collider collider)
     {
-        bool addBall = false;
+        bool alreadyHeld = false;
         if (collider.gameObject.tag == "Ball")
         {
             foreach (GameObject held in heldObjs)
             {
                 if (held == collider.gameObject)
                 {
-                    addBall = true;
+                    alreadyHeld = true;
                 }
             }
-            if (addBall == false)
+            if (alreadyHeld == false)
             {
                 // Added only if not already listed, so each Ball appears once however many steps
                 // it stays.

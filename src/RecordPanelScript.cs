@@ -117,7 +117,7 @@ public class RecordPanelScript : MonoBehaviour
     //takes in a timer float and converts it into minutes:seconds 
     private string TimeConversion(float time)
     {
-        string r;
+        string timeString;
         float min = 0;
     
         while (time - 60 >= 0)
@@ -137,14 +137,14 @@ public class RecordPanelScript : MonoBehaviour
         //displays two digits for the seconds
         if (sec >= 10)
         {
-            r = min + ":" + sec;
+            timeString = min + ":" + sec;
         }
         else
         {
-            r = min + ":0" + sec;
+            timeString = min + ":0" + sec;
         }
 
-        return r;
+        return timeString;
     }
 
     // ReSharper disable once UnusedMember.Global

@@ -68,11 +68,11 @@ public class SwipeGamesScript : MonoBehaviour
         //used to align with the portrait mode dot UI
         var disableObjs = FindObjectsOfType<LandscapeDisableScript>();
         disableGameObjs = new GameObject[disableObjs.Length];
-        var count2 = 0;
+        var index = 0;
         foreach (var disable in disableObjs)
         {
-            disableGameObjs[count2] = disable.gameObject;
-            count2++;
+            disableGameObjs[index] = disable.gameObject;
+            index++;
         }
 
 
@@ -89,9 +89,9 @@ public class SwipeGamesScript : MonoBehaviour
         
         //collects game panels and organizes them according to their number they represent
         //makes it easy to manipulate their values through scrolling 
-        foreach (var e in panelObjs)
+        foreach (var panel in panelObjs)
         {
-            panelCollection[e.goalValue] = e.gameObject;
+            panelCollection[panel.goalValue] = panel.gameObject;
         }
 
         //collects all play and info buttons
@@ -372,34 +372,34 @@ public class SwipeGamesScript : MonoBehaviour
     public void PlayMode()
     {
         playMode = true;
-        foreach (var i in infoButtons)
+        foreach (var button in infoButtons)
         {
-            i.GetComponent<Button>().interactable = true;
+            button.GetComponent<Button>().interactable = true;
         }
         
-        foreach (var i in playButtons)
+        foreach (var button in playButtons)
         {
-            i.GetComponent<Button>().interactable = false;
+            button.GetComponent<Button>().interactable = false;
         }
         
-        foreach (var i in panelCollection)
+        foreach (var panel in panelCollection)
         {
-            if (i.transform.Find("PlayMode"))
+            if (panel.transform.Find("PlayMode"))
             {
-                var childObj = i.transform.Find("PlayMode").gameObject;
+                var childObj = panel.transform.Find("PlayMode").gameObject;
                 childObj.SetActive(true);
             }
 
             // This checks for PlayMode but then reads InfoMode, so a panel with PlayMode and no
             // InfoMode child throws here.
-            if (i.transform.Find("PlayMode"))
+            if (panel.transform.Find("PlayMode"))
             {
-                var childObj = i.transform.Find("InfoMode").gameObject;
+                var childObj = panel.transform.Find("InfoMode").gameObject;
                 childObj.SetActive(false);
             }
-            if(i.transform.Find("GalleryMode"))
+            if(panel.transform.Find("GalleryMode"))
             {
-                var childObj = i.transform.Find("GalleryMode").gameObject;
+                var childObj = panel.transform.Find("GalleryMode").gameObject;
                 childObj.SetActive(false);
             }
         }
@@ -410,32 +410,32 @@ public class SwipeGamesScript : MonoBehaviour
     public void InfoMode()
     {
         playMode = false;
-        foreach (var i in infoButtons)
+        foreach (var button in infoButtons)
         {
-            i.GetComponent<Button>().interactable = false;
+            button.GetComponent<Button>().interactable = false;
         }
         
-        foreach (var i in playButtons)
+        foreach (var button in playButtons)
         {
-            i.GetComponent<Button>().interactable = true;
+            button.GetComponent<Button>().interactable = true;
         }
         
-        foreach (var i in panelCollection)
+        foreach (var panel in panelCollection)
         {
-            if (i.transform.Find("PlayMode"))
+            if (panel.transform.Find("PlayMode"))
             {
-                var childObj = i.transform.Find("PlayMode").gameObject;
+                var childObj = panel.transform.Find("PlayMode").gameObject;
                 childObj.SetActive(false);
             }
 
-            if (i.transform.Find("PlayMode"))
+            if (panel.transform.Find("PlayMode"))
             {
-                var childObj = i.transform.Find("InfoMode").gameObject;
+                var childObj = panel.transform.Find("InfoMode").gameObject;
                 childObj.SetActive(true);
             }
-            if(i.transform.Find("GalleryMode"))
+            if(panel.transform.Find("GalleryMode"))
             {
-                var childObj = i.transform.Find("GalleryMode").gameObject;
+                var childObj = panel.transform.Find("GalleryMode").gameObject;
                 childObj.SetActive(false);
             }
         }

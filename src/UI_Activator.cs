@@ -22,9 +22,9 @@ public class UI_Activator : MonoBehaviour {
 		else {
 			gameObject.SetActive (true);
 			// Throws KeyNotFoundException for a scene name missing from loadScreenFlip.
-			bool param = OpenGames.loadScreenFlip [scene.name] == 0;
-			transform.GetChild (0).gameObject.SetActive (param);
-			transform.GetChild (1).gameObject.SetActive (!param);
+			bool usesFirstLayout = OpenGames.loadScreenFlip [scene.name] == 0;
+			transform.GetChild (0).gameObject.SetActive (usesFirstLayout);
+			transform.GetChild (1).gameObject.SetActive (!usesFirstLayout);
             infoPressed = FindObjectOfType<InfoPressed>();
             infoPressed.UpdateTarget();
 		}
